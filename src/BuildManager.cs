@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BuildManager : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

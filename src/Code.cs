@@ -1,0 +1,31 @@
+/*
+ * Holds one door's code as four digits drawn once at start. Every frame it rebuilds UnblockCode,
+ * and once Unblock is set it sets the door Animator's Open flag.
+ */
+using UnityEngine;
+
+public class Code : MonoBehaviour
+{
+    public int One, Two, Three, Four;
+    public bool Unblock;
+    public string UnblockCode;
+
+    public GameObject Door;
+
+    void Start()
+    {
+        One = Random.Range(0, 9);
+        Two = Random.Range(0, 9);
+        Three = Random.Range(0, 9);
+        Four = Random.Range(0, 9);
+    }
+
+    void Update()
+    {
+        UnblockCode = One.ToString() + Two.ToString() + Three.ToString() + Four.ToString();
+        if (Unblock == true)
+        {
+            Door.GetComponent<Animator>().SetBool("Open", true);
+        }
+    }
+}

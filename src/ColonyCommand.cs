@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ColonyCommand : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    
+    void Update()
+    {
+        
+    }
+}

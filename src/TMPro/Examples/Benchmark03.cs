@@ -1,0 +1,61 @@
+/*
+ * Spawns NumberOfNPC yellow "@" labels at the origin at startup to compare text rendering.
+ * SpawnType 0 creates TextMeshPro components, and any other value creates legacy TextMesh objects
+ * that use TheFont.
+ */
+using UnityEngine;
+
+
+namespace TMPro.Examples
+{
+    public class Benchmark03 : MonoBehaviour
+    {
+        public int SpawnType = 0;
+        public int NumberOfNPC = 12;
+        public Font TheFont;
+        void Awake()
+        {
+
+        }
+
+        // Use this for initialization
+        void Start()
+        {
+            for (int i = 0; i < NumberOfNPC; i++)
+            {
+                // SpawnType is read on every pass but never changes, so all spawned objects are of
+                // the same kind.
+                if (SpawnType == 0)
+                {
+                    GameObject go = new GameObject();
+                    go.transform.position = new Vector3(0, 0, 0);
+
+                    TextMeshPro textMeshPro = go.AddComponent<TextMeshPro>();
+                    textMeshPro.alignment = TextAlignmentOptions.Center;
+                    textMeshPro.fontSize = 96;
+                    textMeshPro.text = "@";
+                    textMeshPro.color = new Color32(255, 255, 0, 255);
+                }
+                else
+                {
+                    GameObject go = new GameObject();
+                    go.transform.position = new Vector3(0, 0, 0);
+
+
+                    TextMesh textMeshPro = go.AddComponent<TextMesh>();
+                    // The legacy TextMesh draws its glyphs with the font's material, so the
+                    // renderer gets it here; TheFont must be assigned or this line throws.
+                    textMeshPro.GetComponent<Renderer>().sharedMaterial = this.TheFont.material;
+                    textMeshPro.font = TheFont;
+                    textMeshPro.anchor = TextAnchor.MiddleCenter;
+                    textMeshPro.fontSize = 96;
+                    textMeshPro.color = new Color32(255, 255, 0, 255);
+                    textMeshPro.text = "@";
+                }
+
+
+            }
+        }
+
+    }
+}

@@ -1,0 +1,19 @@
+/*
+ * Empty component with no behaviour; attaching it changes nothing at runtime.
+ */
+using UnityEngine;
+
+public class UsingItems : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
