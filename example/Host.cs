@@ -1,0 +1,101 @@
+/*
+ * The engine's host part: it registers the scenes, loads Menu and runs frames on typed commands.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Host
+{
+    static Dictionary<Text, string> shown = new Dictionary<Text, string>();
+
+    public static string Start()
+    {
+        Engine.Reset();
+        Scenes.Register();
+        shown.Clear();
+        Engine.LoadScene("Menu");
+        Engine.Step();
+        return Changes(null);
+    }
+
+    /// <summary>Runs one typed command and returns what changed on screen.</summary>
+    public static string Do(string line)
+    {
+        var scene = Engine.Scene;
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string arg = string.Join(" ", words.Skip(1));
+        switch (words.FirstOrDefault())
+        {
+            case "tap":
+                Tap(arg);
+                Engine.Step();
+                break;
+            case "choose":
+                var target = GameObject.Find(string.Join(" ", words.Skip(1).SkipLast(1)));
+                var dropdown = target.GetComponent<Dropdown>();
+                if (dropdown != null) dropdown.value = int.Parse(words.Last());
+                else target.GetComponent<Slider>().value = float.Parse(words.Last());
+                Engine.Step();
+                break;
+            case "look":
+                Look(GameObject.Find(arg));
+                Engine.Step();
+                break;
+            case "drag":
+                Engine.Axes["Mouse X"] = float.Parse(words[1]);
+                Engine.Axes["Mouse Y"] = float.Parse(words[2]);
+                Engine.Step();
+                Engine.Axes.Clear();
+                break;
+            case "load":
+                Engine.LoadScene(arg);
+                Engine.Step();
+                break;
+            case "wait":
+                Engine.Run(float.Parse(arg));
+                break;
+            default:
+                return "unknown command: " + line + "\n";
+        }
+        return Changes(scene);
+    }
+
+    /// <summary>A button press: the public method on the first active component of that type.</summary>
+    static void Tap(string typeAndMethod)
+    {
+        var parts = typeAndMethod.Split('.');
+        var component = Engine.Live.SelectMany(o => o.GetComponents<Component>())
+            .FirstOrDefault(c => c.GetType().Name == parts[0] && (c is not Behaviour b || b.enabled));
+        if (component == null) { Debug.LogError("no active " + parts[0]); return; }
+        try { component.GetType().GetMethod(parts[1]).Invoke(component, null); }
+        catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+    }
+
+    /// <summary>The player turns to the object from within arm's reach, as walking and the touch pad would.</summary>
+    public static void Look(GameObject target)
+    {
+        var camera = Camera.main.transform;
+        var root = camera;
+        while (root.parent is not null) root = root.parent;
+        var box = target.GetComponent<BoxCollider>();
+        var point = target.transform.position + (box != null ? target.transform.rotation * box.center : Vector3.zero);
+        root.position += point - Vector3.forward * 1.5f - camera.position;
+        camera.rotation = Quaternion.LookRotation(point - camera.position);
+    }
+
+    static string Changes(string scene)
+    {
+        var text = new StringBuilder();
+        if (Engine.Scene != scene) text.AppendLine("scene: " + Engine.Scene);
+        var now = Engine.Live.SelectMany(o => o.GetComponents<Text>()).Where(t => t.enabled).ToList();
+        foreach (var t in now)
+            if (shown.TryGetValue(t, out var old) ? old != t.text : t.text != "") text.AppendLine(t.name + ": " + t.text);
+        shown = now.ToDictionary(t => t, t => t.text);
+        return text.ToString();
+    }
+}
