@@ -4,14 +4,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Host
 {
-    static Dictionary<Text, string> shown = new Dictionary<Text, string>();
+    static Dictionary<Behaviour, string> shown = new Dictionary<Behaviour, string>();
+    static StringBuilder changes = new StringBuilder();
 
     public static string Start()
     {
@@ -19,8 +19,8 @@ public static class Host
         Scenes.Register();
         shown.Clear();
         Engine.LoadScene("Menu");
-        Engine.Step();
-        return Changes(null);
+        Step();
+        return Report(null);
     }
 
     /// <summary>Runs one typed command and returns what changed on screen.</summary>
@@ -33,36 +33,36 @@ public static class Host
         {
             case "tap":
                 Tap(arg);
-                Engine.Step();
+                Step();
                 break;
             case "choose":
                 var target = GameObject.Find(string.Join(" ", words.Skip(1).SkipLast(1)));
                 var dropdown = target.GetComponent<Dropdown>();
                 if (dropdown != null) dropdown.value = int.Parse(words.Last());
                 else target.GetComponent<Slider>().value = float.Parse(words.Last());
-                Engine.Step();
+                Step();
                 break;
             case "look":
                 Look(GameObject.Find(arg));
-                Engine.Step();
+                Step();
                 break;
             case "drag":
                 Engine.Axes["Mouse X"] = float.Parse(words[1]);
                 Engine.Axes["Mouse Y"] = float.Parse(words[2]);
-                Engine.Step();
+                Step();
                 Engine.Axes.Clear();
                 break;
             case "load":
                 Engine.LoadScene(arg);
-                Engine.Step();
+                Step();
                 break;
             case "wait":
-                Engine.Run(float.Parse(arg));
+                for (int i = 0; i < Math.Round(float.Parse(arg) / Engine.FrameStep); i++) Step();
                 break;
             default:
                 return "unknown command: " + line + "\n";
         }
-        return Changes(scene);
+        return Report(scene);
     }
 
     /// <summary>A button press: the public method on the first active component of that type.</summary>
@@ -73,7 +73,7 @@ public static class Host
             .FirstOrDefault(c => c.GetType().Name == parts[0] && (c is not Behaviour b || b.enabled));
         if (component == null) { Debug.LogError("no active " + parts[0]); return; }
         try { component.GetType().GetMethod(parts[1]).Invoke(component, null); }
-        catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+        catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException); }
     }
 
     /// <summary>The player turns to the object from within arm's reach, as walking and the touch pad would.</summary>
@@ -88,14 +88,23 @@ public static class Host
         camera.rotation = Quaternion.LookRotation(point - camera.position);
     }
 
-    static string Changes(string scene)
+    /// <summary>One frame, then the texts and pictures on screen that changed in it.</summary>
+    static void Step()
     {
-        var text = new StringBuilder();
-        if (Engine.Scene != scene) text.AppendLine("scene: " + Engine.Scene);
-        var now = Engine.Live.SelectMany(o => o.GetComponents<Text>()).Where(t => t.enabled).ToList();
-        foreach (var t in now)
-            if (shown.TryGetValue(t, out var old) ? old != t.text : t.text != "") text.AppendLine(t.name + ": " + t.text);
-        shown = now.ToDictionary(t => t, t => t.text);
-        return text.ToString();
+        Engine.Step();
+        var now = Engine.Live.SelectMany(o => o.GetComponents<Behaviour>())
+            .Where(c => c.enabled && (c is Text || c is Image))
+            .ToDictionary(c => c, c => c is Text t ? t.text : "[" + ((Image)c).sprite?.name + "]");
+        foreach (var (c, value) in now)
+            if (shown.TryGetValue(c, out var old) ? old != value : value != "" && value != "[]") changes.AppendLine(c.name + ": " + value);
+        shown = now;
+    }
+
+    static string Report(string scene)
+    {
+        if (Engine.Scene != scene) changes.Insert(0, "scene: " + Engine.Scene + "\n");
+        var text = changes.ToString();
+        changes.Clear();
+        return text;
     }
 }

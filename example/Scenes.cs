@@ -216,6 +216,7 @@ public static class Scenes
         events.StartCamera.AddComponent<Camera>();
         events.Days = Enumerable.Range(1, 5).Select(d => new Sprite("Day_" + d)).ToArray();
         events.Deads = Obj("Deads", active: false);
+        events.Deads.AddComponent<Image>().sprite = new Sprite("GameOver");
         events.InvParticle = Obj("InvParticle", active: false);
         events.CountInv = Txt("CountInv");
         events.InvButton = Obj("InvButton").AddComponent<Button>();
@@ -241,6 +242,7 @@ public static class Scenes
         toPlayer.Agent = agent;
         toPlayer.Manager = get;
         toPlayer.DeadDisplay = Obj("DeadDisplay", active: false);
+        toPlayer.DeadDisplay.AddComponent<Image>().sprite = new Sprite("Dead");
         toPlayer.SeePoint = seePoint;
         toPlayer.Ev = events;
         toPlayer.PlayerPrefab = prefab;

@@ -126,7 +126,7 @@ public class GetItem : MonoBehaviour
         }
         if (RaySetting == null)
         {
-            RaySetting = GameObject.FindGameObjectWithTag("RaySettings");
+            RaySetting = GameObject.FindGameObjectWithTag("RaySetting");
         }
 
         if (Act) DropButton.SetActive(true);

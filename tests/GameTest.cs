@@ -24,5 +24,29 @@ public abstract class GameTest : IDisposable
         Assert.Equal("Level", Engine.Scene);
     }
 
-    public void Dispose() => Assert.Empty(Engine.Exceptions);
+    protected static GetItem Manager => Get<GetItem>("GameManager");
+
+    /// <summary>Inspects the item the first time, or takes it straight into the hand.</summary>
+    protected static void Take(string item)
+    {
+        bool seen = Get<RotateAr>(item).See;
+        Do("look " + item, "tap GetItem.Get");
+        if (!seen) Do("tap GetItem.OutSee");
+        Assert.Equal(item, Manager.itemObj.name);
+    }
+
+    protected static string UseOn(string target) => Do("look " + target, "tap GetItem.Use");
+
+    protected static void Craft(params string[] items)
+    {
+        StartLevel();
+        for (int i = 0; i < 3; i++)
+        {
+            Take(items[i]);
+            UseOn((i + 1).ToString());
+        }
+        Do("wait 0.1");
+    }
+
+    public void Dispose() => Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions));
 }

@@ -5,19 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    static GetItem Manager => Get<GetItem>("GameManager");
-
-    /// <summary>Inspects the item the first time, or takes it straight into the hand.</summary>
-    static void Take(string item)
-    {
-        bool seen = Get<RotateAr>(item).See;
-        Do("look " + item, "tap GetItem.Get");
-        if (!seen) Do("tap GetItem.OutSee");
-        Assert.Equal(item, Manager.itemObj.name);
-    }
-
-    static string UseOn(string target) => Do("look " + target, "tap GetItem.Use");
-
     static void Face(Component target)
     {
         Host.Look(target.gameObject);
@@ -241,17 +228,6 @@ public class LevelTests : GameTest
         Assert.Equal("Finish", code.tag);
         Assert.True(code.Unblock);
         Assert.True(code.Door.GetComponent<Animator>().GetBool("Open"));
-    }
-
-    static void Craft(params string[] items)
-    {
-        StartLevel();
-        for (int i = 0; i < 3; i++)
-        {
-            Take(items[i]);
-            UseOn((i + 1).ToString());
-        }
-        Do("wait 0.1");
     }
 
     [Fact]
