@@ -33,18 +33,18 @@ public static class Host
         {
             case "tap":
                 Tap(arg);
-                Step();
+                Settle();
                 break;
             case "choose":
                 var target = GameObject.Find(string.Join(" ", words.Skip(1).SkipLast(1)));
                 var dropdown = target.GetComponent<Dropdown>();
                 if (dropdown != null) dropdown.value = int.Parse(words.Last());
                 else target.GetComponent<Slider>().value = float.Parse(words.Last());
-                Step();
+                Settle();
                 break;
             case "look":
                 Look(GameObject.Find(arg));
-                Step();
+                Settle();
                 break;
             case "drag":
                 Engine.Axes["Mouse X"] = float.Parse(words[1]);
@@ -54,7 +54,7 @@ public static class Host
                 break;
             case "load":
                 Engine.LoadScene(arg);
-                Step();
+                Settle();
                 break;
             case "wait":
                 for (int i = 0; i < Math.Round(float.Parse(arg) / Engine.FrameStep); i++) Step();
@@ -84,8 +84,14 @@ public static class Host
         while (root.parent is not null) root = root.parent;
         var box = target.GetComponent<BoxCollider>();
         var point = target.transform.position + (box != null ? target.transform.rotation * box.center : Vector3.zero);
-        root.position += point - Vector3.forward * 1.5f - camera.position;
+        root.position += point - Vector3.forward * (1.5f + (box != null && !box.isTrigger ? box.size.z / 2 : 0)) - camera.position;
         camera.rotation = Quaternion.LookRotation(point - camera.position);
+    }
+
+    /// <summary>The frames of a tenth of a second, the time a tap or a turn takes.</summary>
+    static void Settle()
+    {
+        for (int i = 0; i < 5; i++) Step();
     }
 
     /// <summary>One frame, then the texts and pictures on screen that changed in it.</summary>

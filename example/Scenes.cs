@@ -348,11 +348,98 @@ public static class Scenes
         picture.AddComponent<ImageDrop>();
     }
 
+    static GameObject Slot(int field, GameObject hotbar)
+    {
+        var slot = Obj("Field_" + field, field * 3, 0, 0, hotbar);
+        string[] icons = { "FlashlightIcon", "KnifeIcon", "LopataIcon" };
+        for (int id = 0; id < 3; id++) Box(Obj(icons[id], 0, 0, -1, slot, id.ToString(), false), 0.5f, 0.5f, 0.5f);
+        Obj("FullMark", parent: slot, active: false);
+        slot.AddComponent<FieldItemID>().fieldNum = field;
+        slot.AddComponent<DropItems>().field = field;
+        return slot;
+    }
+
+    static GameObject Thing(string name, float x, float z, string tag)
+    {
+        var o = Obj(name, x, 1, z, tag: tag);
+        Box(o, 0.5f, 0.5f, 0.5f);
+        return o;
+    }
+
     static void Colony()
     {
+        var player = Obj("Player", 0, 1, 0, tag: "Player");
+        player.AddComponent<CharacterController>();
+        player.AddComponent<Player>();
+        var camera = Obj("Camera", 0, 0.56f, 0, player, "MainCamera");
+        camera.AddComponent<Camera>();
+
+        var manager = Obj("GameManager", tag: "GameManager");
+        var game = manager.AddComponent<GameManager>();
+        var resources = manager.AddComponent<ResourcesManager>();
+        manager.AddComponent<FieldsManager>();
+        var items = manager.AddComponent<ItemsObject>();
+        var fields = manager.AddComponent<Fields>();
+
+        game.ShootPoint = Obj("ShootPoint", parent: camera).transform;
+        game.AxeObj = Obj("Axe", 0.3f, -0.2f, 0.4f, camera);
+        Anim(game.AxeObj);
+        game.GetPanel = Obj("GetPanel", active: false);
+        game.TextHP = Txt("TextHP");
+        game.ItemName = fields.ItemName = Txt("ItemName");
+        resources.footTxt = Txt("footTxt");
+        resources.KolonistyTxt = Txt("KolonistyTxt");
+        resources.DerevoTxt = Txt("DerevoTxt");
+        resources.MetallTxt = Txt("MetallTxt");
+
+        // Хотбар далеко под сценой: лучи игрока до него не достают
+        var hotbar = Obj("Hotbar", 0, -100, 0);
+        fields.AllFields = new[] { Slot(1, hotbar), Slot(2, hotbar), Slot(3, hotbar) };
+        fields.Null = fields.Full = fields.AllItems = new GameObject[0];
+        fields.Hotbar = hotbar;
+        fields.UseButton = Obj("UseButton", active: false);
+        fields.Joystick = Obj("Joystick");
+        fields.ExitButton = Obj("ExitButton", active: false);
+        items.Flashlight = Engine.Prefab(Thing("Flashlight", 0, 0, "Flashlight"));
+        items.Knife = Engine.Prefab(Thing("Knife", 0, 0, "Knife"));
+        items.Lopata = Engine.Prefab(Thing("Lopata", 0, 0, "Lopata"));
+        Thing("Flashlight", 30, 0, "Flashlight");
+        Thing("Knife", 33, 0, "Knife");
+        Thing("Lopata", 36, 0, "Lopata");
+        Obj("DropPoint", 30, 1, -5, tag: "DropPoint");
+        var shkaf = Thing("Shkaf", 40, 0, "Shkaf");
+        fields.ShkafCamers = new[] { Obj("ShkafCamera", parent: shkaf, tag: "MainCamera", active: false) };
+        fields.ShkafCamers[0].AddComponent<Camera>();
+
+        foreach (var (x, z) in new[] { (1.5f, 0f), (20f, 20f), (25f, 20f) })
+        {
+            var tree = Obj("Tree", x, 1.5f, z, tag: "Tree");
+            Box(tree, 1, 3, 1);
+            tree.AddComponent<TreeHP>();
+        }
+        Obj("Krovat", -20, 0.5f, 20, tag: "Krovat");
+        Obj("Krovat", -22, 0.5f, 20, tag: "Krovat");
+        Box(Obj("MainTower", 0, 2, -10, tag: "MainTower"), 3, 4, 3);
+
+        var lesnik = Obj("Lesnik", 20, 1, 0);
+        lesnik.AddComponent<NavMeshAgent>();
+        Box(lesnik, 4, 2, 4, true).enabled = false;
+        lesnik.AddComponent<Lesnik>().Player = player;
+        var enemy = Obj("Enemy", -20, 1, -10);
+        enemy.AddComponent<NavMeshAgent>();
+        enemy.AddComponent<EnemyScr>();
+        var wolf = Obj("Wolf", 10, 1, -5);
+        wolf.AddComponent<NavMeshAgent>();
+        wolf.AddComponent<EnemyAI>().Player = player;
+        Obj("Bullet", -30, 0, 0).AddComponent<Bullet>();
+        var ball = Obj("Ball", -30, 0, 5);
+        ball.AddComponent<Rigidbody>();
+        ball.AddComponent<StartForce>();
     }
 
     static void Benchmark()
     {
+        var benchmark = Obj("Benchmark").AddComponent<Benchmark03>();
+        benchmark.TheFont = new Font { material = new Material("FontMaterial") };
     }
 }

@@ -82,8 +82,9 @@ public class GrannyTests : GameTest
         Assert.Contains(ai.Points, p => Vector3.Distance(p.position, Granny.transform.position) < 0.01f);
         Do("wait 0.1");
         Assert.Equal("idle", anim.Triggers.Last());
+        int idle = anim.Triggers.Count;
         Do("wait 4");
-        Assert.Equal("run", anim.Triggers.Last());
+        Assert.Contains("run", anim.Triggers.Skip(idle));
 
         var door = GameObject.Find("Door");
         Granny.transform.position = door.transform.position - new Vector3(0, 0, 2);

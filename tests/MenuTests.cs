@@ -31,7 +31,7 @@ public class MenuTests : GameTest
         Assert.Equal("LoadLevel", Engine.Scene);
         var slider = Get<Slider>("Slider");
         var values = new List<float>();
-        while (Engine.Scene == "LoadLevel" && values.Count < 10)
+        while (Engine.Scene == "LoadLevel" && values.Count < 20)
         {
             Engine.Step();
             values.Add(slider.value);

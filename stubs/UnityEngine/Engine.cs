@@ -109,7 +109,7 @@ namespace UnityEngine
             Sweep();
             foreach (var op in loads.ToArray())
             {
-                if (op.progress < 0.9f) op.progress = Math.Min(0.9f, op.progress + 0.3f);
+                if (op.progress < 0.9f) op.progress = Math.Min(0.9f, op.progress + 0.1f);
                 else nextScene = op.scene;
             }
             if (nextScene != null)
