@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -29,6 +30,19 @@ public static class Host
         var scene = Engine.Scene;
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string arg = string.Join(" ", words.Skip(1));
+        try
+        {
+            Run(words, arg);
+        }
+        catch (Exception e)
+        {
+            return "cannot " + line + ": " + e.Message + "\n";
+        }
+        return Report(scene);
+    }
+
+    static void Run(string[] words, string arg)
+    {
         switch (words.FirstOrDefault())
         {
             case "tap":
@@ -60,9 +74,8 @@ public static class Host
                 for (int i = 0; i < Math.Round(float.Parse(arg) / Engine.FrameStep); i++) Step();
                 break;
             default:
-                return "unknown command: " + line + "\n";
+                throw new ArgumentException("no such command");
         }
-        return Report(scene);
     }
 
     /// <summary>A button press: the public method on the first active component of that type.</summary>
@@ -73,7 +86,7 @@ public static class Host
             .FirstOrDefault(c => c.GetType().Name == parts[0] && (c is not Behaviour b || b.enabled));
         if (component == null) { Debug.LogError("no active " + parts[0]); return; }
         try { component.GetType().GetMethod(parts[1]).Invoke(component, null); }
-        catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException); }
+        catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
     }
 
     /// <summary>The player turns to the object from within arm's reach, as walking and the touch pad would.</summary>

@@ -16,7 +16,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
-        public static float time => (float)Engine.now;
     }
 
     public static class Input

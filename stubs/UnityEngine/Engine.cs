@@ -24,7 +24,7 @@ namespace UnityEngine
         }
 
         public static float FrameStep = 0.02f;
-        public static int Frame { get; private set; }
+        static int Frame;
         public static string Scene { get; private set; }
         public static readonly List<string> Log = new List<string>();
         public static readonly List<string> Errors = new List<string>();
@@ -76,11 +76,6 @@ namespace UnityEngine
         {
             foreach (var o in Tree(root)) { Objects.Remove(o); o.inScene = false; }
             return root;
-        }
-
-        public static void Run(float seconds)
-        {
-            for (int i = 0; i < Math.Round(seconds / FrameStep); i++) Step();
         }
 
         public static void Step()
@@ -179,7 +174,6 @@ namespace UnityEngine
         internal static void Destroy(Object obj)
         {
             if (obj is GameObject g) doomed.Add(g);
-            else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
         }
 
         static void Sweep()

@@ -57,7 +57,7 @@ namespace UnityEngine
             {
                 float t = Distance(ray, c.Center - c.Half, c.Center + c.Half);
                 if (t >= 0 && t <= maxDistance && (hitInfo.collider is null || t < hitInfo.distance))
-                    hitInfo = new RaycastHit { collider = c, distance = t, point = ray.origin + ray.direction * t };
+                    hitInfo = new RaycastHit { collider = c, distance = t };
             }
             return hitInfo.collider is not null;
         }
