@@ -110,9 +110,9 @@ public static class Scenes
         return item;
     }
 
-    static GameObject Use(string name, float x, float z = 15, string tag = "Use")
+    static GameObject Use(string name, float x, string tag = "Use")
     {
-        var o = Obj(name, x, 1, z, tag: tag);
+        var o = Obj(name, x, 1, 15, tag: tag);
         Box(o, 1, 2, 0.2f);
         return o;
     }

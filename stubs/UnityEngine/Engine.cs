@@ -265,20 +265,20 @@ namespace UnityEngine
         static void Triggers()
         {
             var colliders = Colliders();
-            var now = new HashSet<(Collider, Collider)>();
+            var current = new HashSet<(Collider, Collider)>();
             foreach (var trigger in colliders.Where(c => c.isTrigger))
                 foreach (var other in colliders)
                 {
                     if (other == trigger || Root(other.transform) == Root(trigger.transform)) continue;
                     if (other.isTrigger && other.id < trigger.id) continue;
-                    if (trigger.Overlaps(other)) now.Add((trigger, other));
+                    if (trigger.Overlaps(other)) current.Add((trigger, other));
                 }
             var before = touching;
-            touching = now;
-            foreach (var pair in now)
+            touching = current;
+            foreach (var pair in current)
                 if (!before.Contains(pair)) Send(pair, "OnTriggerEnter");
             foreach (var pair in before)
-                if (!now.Contains(pair) && Present(pair.Item1) && Present(pair.Item2)) Send(pair, "OnTriggerExit");
+                if (!current.Contains(pair) && Present(pair.Item1) && Present(pair.Item2)) Send(pair, "OnTriggerExit");
         }
 
         static bool Present(Collider c) => c.enabled && !c.destroyed && c.gameObject.activeInHierarchy;
