@@ -51,10 +51,10 @@ public class CodeBlock : MonoBehaviour
                 _3 = hit.collider.gameObject.GetComponent<Code>().Three;
                 _4 = hit.collider.gameObject.GetComponent<Code>().Four;
             }
-            // A wrong entry is judged only once all four slots are filled. With target 3071,
-            // typing 3072 leaves symbol at 5 and codeNum at 3072, so the display returns to dashes
-            // and entry restarts at slot 1.
-            if (symbol > 4 && codeNum != hit.collider.gameObject.GetComponent<Code>().UnblockCode)
+            // A wrong entry is judged only on a Code object, once all four slots are filled. With
+            // target 3071, typing 3072 leaves symbol at 5 and codeNum at 3072, so the display
+            // returns to dashes and entry restarts at slot 1.
+            if (symbol > 4 && hit.collider.tag == "Code" && codeNum != hit.collider.gameObject.GetComponent<Code>().UnblockCode)
             {
                 symbol = 1;
                 Number_1.text = "-";

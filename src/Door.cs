@@ -21,7 +21,7 @@ public class Door : MonoBehaviour
 	public void CheckUnblock()
 	{
 
-		if(getting.itemObj.name == Key)
+		if(getting.itemObj != null && getting.itemObj.name == Key)
 		{
 			Unblock();
 		}

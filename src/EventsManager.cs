@@ -175,6 +175,7 @@ public class EventsManager : MonoBehaviour
 	
 	public void ForMenu()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel("Menu");
 	}
 

@@ -413,13 +413,15 @@ public class GetItem : MonoBehaviour
     #region Coroutines
     IEnumerator Dropping()
     {
-        Camera.main.transform.GetChild(3).transform.localPosition = new Vector3(0, 0, 0);
+        if (Camera.main.transform.childCount < 4) yield break;
+        Transform Child = Camera.main.transform.GetChild(3);
+        Child.localPosition = new Vector3(0, 0, 0);
         yield return new WaitForSeconds(0.1f);
-        Camera.main.transform.GetChild(3).GetComponent<Rigidbody>().isKinematic = false;
+        Child.GetComponent<Rigidbody>().isKinematic = false;
         yield return new WaitForSeconds(0.2f);
-        Camera.main.transform.GetChild(3).transform.SetParent(null);
+        Child.SetParent(null);
         yield return new WaitForSeconds(0.3f);
-        Camera.main.transform.GetChild(3).GetComponent<Rigidbody>().AddForce(transform.forward * 250);
+        Child.GetComponent<Rigidbody>().AddForce(transform.forward * 250);
     }
     void ItemSee()
     {
@@ -494,17 +496,18 @@ public class GetItem : MonoBehaviour
 
     private IEnumerator IronDoor()
     {
-        CurrItem.GetComponent<Door_Unblock>().Anim.SetTrigger("Hack");
+        GameObject DoorIron = CurrItem; //Дверь, которую взламываем: CurrItem за время ожидания может смениться
+        DoorIron.GetComponent<Door_Unblock>().Anim.SetTrigger("Hack");
         itemObj.SetActive(false);
         Act = false;
 
         yield return new WaitForSeconds(1.3f);
 
         itemObj.SetActive(true);
-        CurrItem.name = "Door";
+        DoorIron.name = "Door";
 
         Act = true;
-        CurrItem.GetComponent<Door_Unblock>().Open();
+        DoorIron.GetComponent<Door_Unblock>().Open();
         INFO.text = "The door is open";
         StartCoroutine("INFOtxt");
     }
@@ -532,7 +535,8 @@ public class GetItem : MonoBehaviour
 
     public void SearchPlayer() //Для GrannyAI. Осуществляет поиск игрока - на случай, если игрок убит классом GrannyToPlayer
     {
-        Player = GameObject.FindGameObjectWithTag("Player");
+        if (Player == null)
+            Player = GameObject.FindGameObjectWithTag("Player");
     }
     public void OpenPause() //Функция включает PauseMenu в игре
     {
@@ -546,6 +550,7 @@ public class GetItem : MonoBehaviour
     }
     public void ToMenu()
     {
+        Time.timeScale = 1;
         Application.LoadLevel("Menu");
     }
 }

@@ -23,8 +23,9 @@ public class Lesnik : MonoBehaviour
     }
 
     void FindDerevo(){
-        // Integer Random.Range excludes its upper bound, so the index is always valid. An empty
-        // Derevya array throws here.
+        // Integer Random.Range excludes its upper bound, so the index is always valid. With no
+        // tree left the worker heads nowhere.
+        if (ResManager.Derevya.Length == 0) return;
         Agent.SetDestination(ResManager.Derevya[UnityEngine.Random.Range(0,ResManager.Derevya.Length)].transform.position);
     }
 

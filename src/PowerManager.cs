@@ -20,6 +20,12 @@ public class PowerManager : MonoBehaviour //Класс для обрабатыв
 
     void Start()
     {
+        if (GameObject.FindGameObjectsWithTag("PowerManager").Length > 1) //Сохраненный PowerManager уже есть: второй не нужен
+        {
+            gameObject.SetActive(false);
+            Destroy(gameObject);
+            return;
+        }
         InvisibleCount = PlayerPrefs.GetInt("Plash");
         Gold = PlayerPrefs.GetInt("Gold");
         StartCoroutine("ADSApp");

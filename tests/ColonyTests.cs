@@ -38,13 +38,16 @@ public class ColonyTests : GameTest
         LoadColony();
         var lesnik = GameObject.Find("Lesnik");
         var player = GameObject.Find("Player");
+        GameObject.FindGameObjectsWithTag("Tree")[2].GetComponent<TreeHP>().HP = 0;
         Do("wait 14");
         Assert.True(Vector3.Distance(lesnik.transform.position, player.transform.position) < 0.01f);
-        Assert.Equal(3, Trees);
+        Assert.Equal(2, Trees);
         Do("wait 1");
-        Assert.Equal((2, 3), (Trees, Get<ResourcesManager>("GameManager").derevo));
+        Assert.Equal((1, 6), (Trees, Get<ResourcesManager>("GameManager").derevo));
         Do("wait 4.1");
         Assert.True(lesnik.GetComponent<NavMeshAgent>().remainingDistance > 20);
+        Do("wait 25");
+        Assert.Equal((0, 9), (Trees, Get<ResourcesManager>("GameManager").derevo));
     }
 
     [Fact]

@@ -49,7 +49,7 @@ public class GrannyTests : GameTest
         Assert.Equal(0, Time.timeScale);
         Assert.True(Events.Deads.activeSelf);
         Do("tap EventsManager.ForMenu");
-        Assert.Equal("Menu", Engine.Scene);
+        Assert.Equal(("Menu", 1f), (Engine.Scene, Time.timeScale));
     }
 
     [Fact]
@@ -118,6 +118,9 @@ public class GrannyTests : GameTest
         Assert.True(old == null);
         Assert.Equal(toPlayer.PlayerPoint.transform.position, Manager.Player.transform.position);
         Assert.Equal(1, Events.kills);
+        UseOn("Shkaf");
+        Do("wait 6", "tap GetItem.ShkafOut");
+        Assert.True(Manager.Player.activeSelf);
         Take("Screwdriver");
         Assert.Same(Camera.main.transform, Manager.itemObj.transform.parent);
     }

@@ -59,6 +59,8 @@ public class LevelTests : GameTest
         Do("look Knife", "tap GetItem.Get");
         Assert.Same(Camera.main.transform, knife.transform.parent);
         Assert.Equal(1, Time.timeScale);
+        Do("tap GetItem.Drop", "wait 1", "look Knife", "tap GetItem.Get", "tap GetItem.Drop", "wait 1");
+        Assert.Null(knife.transform.parent);
     }
 
     [Fact]
@@ -111,8 +113,10 @@ public class LevelTests : GameTest
         Take("Шило");
         UseOn("Door_Iron");
         Assert.Contains("Hack", iron.GetComponent<Animator>().Triggers);
-        Assert.Contains("INFO: The door is open", Do("wait 1.4"));
+        Assert.Contains("INFO: The door is open", Do("look Radio", "wait 1.4"));
         Assert.Equal("Door", iron.name);
+        Assert.True(iron.GetComponent<Animator>().GetBool("Block"));
+        Assert.NotNull(GameObject.Find("Radio"));
         Do("wait 3");
         Assert.Same(Manager.grannyAI.StartRoomPoint.transform, Manager.grannyAI.Points[6]);
 
@@ -130,10 +134,13 @@ public class LevelTests : GameTest
     {
         StartLevel();
         var locks = Named("Block").Select(b => b.GetComponent<Door>()).ToArray();
-        Take("Key");
         Face(locks[0]);
         Do("tap GetItem.Use");
         Assert.Contains("Закрыто", Engine.Log);
+        Take("Key");
+        Face(locks[0]);
+        Do("tap GetItem.Use");
+        Assert.Equal(2, Engine.Log.Count(l => l == "Закрыто"));
         Assert.True(locks[0].GetComponent<Rigidbody>().isKinematic);
         Face(locks[1]);
         Do("tap GetItem.Use", "tap GetItem.Drop");
@@ -228,6 +235,8 @@ public class LevelTests : GameTest
         Assert.Equal("Finish", code.tag);
         Assert.True(code.Unblock);
         Assert.True(code.Door.GetComponent<Animator>().GetBool("Open"));
+        Do("look Door");
+        Assert.False(Manager.GetComponent<CodeBlock>().CodePanel.activeSelf);
     }
 
     [Fact]

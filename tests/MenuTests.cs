@@ -72,6 +72,10 @@ public class MenuTests : GameTest
         Do("tap StartSceneM.Play", "wait 3");
         Assert.Equal("Level", Engine.Scene);
         Assert.Equal("1", Get<Text>("CountInv").text);
+        Do("tap GetItem.OpenPause", "tap GetItem.ToMenu", "tap PowerManager.SeeAds", "wait 4");
+        Assert.Single(GameObject.FindGameObjectsWithTag("PowerManager"));
+        Do("tap PowerManager.BuyInvisible");
+        Assert.Equal((2, 0), (PlayerPrefs.GetInt("Plash"), PlayerPrefs.GetInt("Gold")));
     }
 
     [Fact]

@@ -80,6 +80,7 @@ namespace UnityEngine
 
         public static void Step()
         {
+            LoadNext(); // a load that the host's press asked for between frames comes before the next frame
             Frame++;
             Time.deltaTime = FrameStep * Time.timeScale;
             now += Time.deltaTime;
@@ -107,14 +108,17 @@ namespace UnityEngine
                 if (op.progress < 0.9f) op.progress = Math.Min(0.9f, op.progress + 0.1f);
                 else nextScene = op.scene;
             }
-            if (nextScene != null)
-            {
-                var name = nextScene;
-                nextScene = null;
-                LoadScene(name);
-                foreach (var op in loads) op.isDone = true;
-                loads.Clear();
-            }
+            LoadNext();
+        }
+
+        static void LoadNext()
+        {
+            if (nextScene == null) return;
+            var name = nextScene;
+            nextScene = null;
+            LoadScene(name);
+            foreach (var op in loads) op.isDone = true;
+            loads.Clear();
         }
 
         static bool Runs(MonoBehaviour b) => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;

@@ -33,6 +33,7 @@ namespace UnityEngine
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
         public Transform parent => parentT;
+        public int childCount => children.Count;
 
         public void SetParent(Transform p)
         {
