@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -46,7 +47,7 @@ public static class Host
         switch (words.FirstOrDefault())
         {
             case "tap":
-                Tap(arg);
+                Tap(words[1], words[2..]);
                 Settle();
                 break;
             case "choose":
@@ -57,7 +58,7 @@ public static class Host
                 Settle();
                 break;
             case "look":
-                Look(GameObject.Find(arg));
+                Look(Find(words[1..]));
                 Settle();
                 break;
             case "drag":
@@ -78,11 +79,21 @@ public static class Host
         }
     }
 
-    /// <summary>A button press: the public method on the first active component of that type.</summary>
-    static void Tap(string typeAndMethod)
+    /// <summary>The N-th active object of that name, in scene order: "Name N", or the first for "Name".</summary>
+    static GameObject Find(string[] words)
+    {
+        string name = string.Join(" ", words);
+        int n = 1;
+        if (words.Length > 1 && int.TryParse(words[^1], out int last)) (n, name) = (last, string.Join(" ", words[..^1]));
+        return Engine.Live.Where(o => o.name == name).ElementAt(n - 1);
+    }
+
+    /// <summary>A button press: the public method on the first active component of that type, or on that object's.</summary>
+    static void Tap(string typeAndMethod, string[] objectWords)
     {
         var parts = typeAndMethod.Split('.');
-        var component = Engine.Live.SelectMany(o => o.GetComponents<Component>())
+        var owners = objectWords.Length == 0 ? Engine.Live : new[] { Find(objectWords) };
+        var component = owners.SelectMany(o => o.GetComponents<Component>())
             .FirstOrDefault(c => c.GetType().Name == parts[0] && (c is not Behaviour b || b.enabled));
         if (component == null) { Debug.LogError("no active " + parts[0]); return; }
         try { component.GetType().GetMethod(parts[1]).Invoke(component, null); }
@@ -107,13 +118,13 @@ public static class Host
         for (int i = 0; i < 5; i++) Step();
     }
 
-    /// <summary>One frame, then the texts and pictures on screen that changed in it.</summary>
+    /// <summary>One frame, then the texts (Text, TextMeshPro) and pictures on screen that changed in it.</summary>
     static void Step()
     {
         Engine.Step();
         var now = Engine.Live.SelectMany(o => o.GetComponents<Behaviour>())
-            .Where(c => c.enabled && (c is Text || c is Image))
-            .ToDictionary(c => c, c => c is Text t ? t.text : "[" + ((Image)c).sprite?.name + "]");
+            .Where(c => c.enabled && (c is Text || c is Image || c is TextMeshPro))
+            .ToDictionary(c => c, c => c is Text t ? t.text : c is TextMeshPro p ? p.text ?? "" : "[" + ((Image)c).sprite?.name + "]");
         foreach (var (c, value) in now)
             if (shown.TryGetValue(c, out var old) ? old != value : value != "" && value != "[]") changes.AppendLine(c.name + ": " + value);
         shown = now;

@@ -1,7 +1,7 @@
 /*
  * Starts the game in the engine stand-in: loads Menu, then reads typed commands until input ends.
  * The script's Debug.Log lines are printed as they come; after each command the texts of the
- * active Text components that changed follow.
+ * active Text and TextMeshPro components that changed follow.
  */
 using System;
 

@@ -274,10 +274,13 @@ public static class Scenes
         Door("Door", -20);
         Door("Door_Iron", -17);
         Door("Door_Knife", -14);
-        var mainDoor = Use("MainDoor", -11, tag: "Untagged");
+        // Главная дверь (вторая "Door" по порядку сцены): без тега, пока на ней замки и доска
+        var mainDoor = Door("Door", -11, "Untagged").gameObject;
         get.MainDoorScr = mainDoor.AddComponent<MainDoor>();
         Lock("RedKey", -0.5f, mainDoor, Door("Door", 19, "Untagged").gameObject, 1).IfOpenRoom = true;
         Lock("Key", 0.5f, mainDoor, Door("Door", 22, "Untagged").gameObject, 2);
+        // Дверь на пути бабки между точками 0 и 1
+        Door("Door", 0).transform.position = new Vector3(-10.5f, 1, 55);
         Body(Use("Derevo", -8));
         var button = Use("Button", -5);
         button.AddComponent<Renderer>();
@@ -332,12 +335,11 @@ public static class Scenes
         dart.AddComponent<DeadDart>();
         craft.DeadDart = Engine.Prefab(dart);
 
-        // Финал и картины
-        var end = Obj("End", 40, 1, -20);
+        // Финал за главной дверью и картины
+        var end = Obj("End", -11, 1, 18.5f);
         Box(end, 4, 4, 4, true);
         var finish = end.AddComponent<End>();
-        finish.FinishDoor = Door("FinishDoor", 40).gameObject;
-        finish.FinishDoor.transform.position = new Vector3(40, 1, -17);
+        finish.FinishDoor = mainDoor;
         finish.Granny = granny;
         finish.FinishGranny = finishGranny;
         finish.EndPapier = Obj("EndPapier", active: false);

@@ -78,19 +78,21 @@ public class GrannyTests : GameTest
         StartLevel();
         var ai = Granny.GetComponent<GrannyAI>();
         var anim = Granny.GetComponent<Animator>();
+        for (int i = 0; i < 3000 && ai.Agent.remainingDistance == 0; i++) Engine.Step();
         for (int i = 0; i < 3000 && ai.Agent.remainingDistance > 0; i++) Engine.Step();
         Assert.Contains(ai.Points, p => Vector3.Distance(p.position, Granny.transform.position) < 0.01f);
         Do("wait 0.1");
         Assert.Equal("idle", anim.Triggers.Last());
         int idle = anim.Triggers.Count;
-        Do("wait 4");
-        Assert.Contains("run", anim.Triggers.Skip(idle));
 
-        var door = GameObject.Find("Door");
-        Granny.transform.position = door.transform.position - new Vector3(0, 0, 2);
-        Granny.transform.rotation = Quaternion.identity;
-        Engine.Step();
-        Assert.True(door.GetComponent<Animator>().GetBool("Block"));
+        // While she idles, she walks the way from point 0 to point 1, where a door stands
+        var doors = Engine.Live.Where(o => o.name == "Door").Select(o => o.GetComponent<Animator>()).ToArray();
+        Granny.transform.position = ai.Points[0].position;
+        ai.Agent.SetDestination(ai.Points[1].position);
+        Do("wait 1.5");
+        Assert.Contains(doors, d => d.GetBool("Block"));
+        Do("wait 2.5");
+        Assert.Contains("run", anim.Triggers.Skip(idle));
     }
 
     [Fact]

@@ -5,12 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    static void Face(Component target)
-    {
-        Host.Look(target.gameObject);
-        Engine.Step();
-    }
-
     static GameObject[] Named(string name) => Engine.Live.Where(o => o.name == name).ToArray();
 
     [Fact]
@@ -134,19 +128,17 @@ public class LevelTests : GameTest
     {
         StartLevel();
         var locks = Named("Block").Select(b => b.GetComponent<Door>()).ToArray();
-        Face(locks[0]);
-        Do("tap GetItem.Use");
+        UseOn("Block");
         Assert.Contains("Закрыто", Engine.Log);
         Take("Key");
-        Face(locks[0]);
-        Do("tap GetItem.Use");
+        UseOn("Block 1");
         Assert.Equal(2, Engine.Log.Count(l => l == "Закрыто"));
         Assert.True(locks[0].GetComponent<Rigidbody>().isKinematic);
-        Face(locks[1]);
-        Do("tap GetItem.Use", "tap GetItem.Drop");
+        UseOn("Block 2");
+        Do("tap GetItem.Drop");
         Take("RedKey");
-        Face(locks[0]);
-        Do("tap GetItem.Use", "tap GetItem.Drop");
+        UseOn("Block 1");
+        Do("tap GetItem.Drop");
         foreach (var block in locks)
         {
             Assert.False(block.GetComponent<Rigidbody>().isKinematic);
@@ -155,15 +147,19 @@ public class LevelTests : GameTest
             Assert.True(block.GetComponent<AudioSource>().enabled);
         }
         Assert.Same(Manager.grannyAI.VannaPoint.transform, Manager.grannyAI.Points[8]);
-        Assert.Equal("Untagged", Manager.MainDoorScr.tag);
+        var mainDoor = Manager.MainDoorScr.gameObject;
+        Assert.Equal("Untagged", mainDoor.tag);
         Take("Screwdriver");
         UseOn("Derevo");
         Assert.False(Get<Rigidbody>("Derevo").isKinematic);
-        Assert.Equal("Use", Manager.MainDoorScr.tag);
+        Assert.Equal("Use", mainDoor.tag);
+        UseOn("Door 2");
+        Assert.True(mainDoor.GetComponent<Animator>().GetBool("Block"));
+        Assert.Equal("Skrip", mainDoor.GetComponent<AudioSource>().Played.Single().name);
 
         var end = Get<End>("End");
         Do("look End");
-        Assert.True(end.FinishDoor.GetComponent<Animator>().GetBool("Block"));
+        Assert.False(mainDoor.GetComponent<Animator>().GetBool("Block"));
         Assert.False(end.Granny.activeSelf);
         Assert.True(end.FinishGranny.activeSelf);
         Do("wait 2.1");
