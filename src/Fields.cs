@@ -57,8 +57,7 @@ public class Fields : MonoBehaviour
         Full = GameObject.FindGameObjectsWithTag("Full");
         Ray ray = new Ray(Camera.main.transform.position, Camera.main.transform.forward);
     	RaycastHit hit;
-		// When the ray hits nothing, no branch runs, so the last item, label and button stay as
-		// they were.
+		// When the ray hits nothing, the selection is cleared as for any other collider.
 		if (Physics.Raycast(ray, out hit, 3)) {
             if(hit.collider.tag == "Flashlight") {
                 UseButton.SetActive(true);
@@ -93,10 +92,17 @@ public class Fields : MonoBehaviour
                 UseButton.SetActive(false);
             }
         }
+        else {
+            ItemName.text = string.Empty;
+            ItemIdentity = null;
+            DestroysItem = null;
+            UseButton.SetActive(false);
+        }
     }
     public void IdentityItem (){
-        // Children 0, 1 and 2 of a slot belong to Flashlight, Knife and Lopata. Null[0] throws an
-        // IndexOutOfRangeException when every slot is already Full.
+        // Children 0, 1 and 2 of a slot belong to Flashlight, Knife and Lopata. When every slot is
+        // already Full there is no Null[0], and the item stays where it is.
+        if (Null.Length == 0 && ItemIdentity != "Shkaf") return;
         if (ItemIdentity == "Flashlight"){
             Null[0].transform.GetChild(0).gameObject.SetActive(true);
             Null[0].tag = "Full";

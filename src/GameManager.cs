@@ -28,7 +28,7 @@ public class GameManager : MonoBehaviour
     {
         Ray ray = new Ray(ShootPoint.transform.position, ShootPoint.transform.forward); 
     	RaycastHit hit;
-		// A miss changes nothing, so the panel keeps its last state until the ray hits something.
+		// A miss hides the panel too: no tower is ahead.
 		if (Physics.Raycast(ray, out hit, 10)) { 
 			if (hit.collider.tag == "MainTower") {
                 GetPanel.SetActive(true);
@@ -37,6 +37,7 @@ public class GameManager : MonoBehaviour
             GetPanel.SetActive(false);
             }
         }
+        else GetPanel.SetActive(false);
     }
 
 

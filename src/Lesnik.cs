@@ -36,13 +36,15 @@ public class Lesnik : MonoBehaviour
         }
         RemDist = Agent.remainingDistance;
         // Once the worker is within 5 units of its target, TreeDestr runs 10 seconds later and
-        // opens the collider for 1 second.
-        if(RemDist < 5){
+        // opens the collider for 1 second; proverka keeps it to one call at a time.
+        if(RemDist < 5 && !proverka){
+        proverka = true;
         Invoke("TreeDestr",10);
         }
     }
 
     void TreeDestr(){
+        proverka = false;
         GetComponent<BoxCollider>().enabled = true;
         Invoke("OffCollider",1f);
     }
