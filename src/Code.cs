@@ -14,10 +14,10 @@ public class Code : MonoBehaviour
 
     void Start()
     {
-        One = Random.Range(0, 9);
-        Two = Random.Range(0, 9);
-        Three = Random.Range(0, 9);
-        Four = Random.Range(0, 9);
+        One = Random.Range(0, 10);
+        Two = Random.Range(0, 10);
+        Three = Random.Range(0, 10);
+        Four = Random.Range(0, 10);
     }
 
     void Update()

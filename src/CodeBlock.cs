@@ -39,8 +39,8 @@ public class CodeBlock : MonoBehaviour
         codeNum = Number_1.text + Number_2.text + Number_3.text + Number_4.text;
 
         Ray ray = new Ray(Camera.main.transform.position, Camera.main.transform.forward);
-        // Panel visibility changes only while the ray hits something; pointing at empty space
-        // leaves the panel as it was.
+        // The panel shows only while the ray hits a Code object; anything else, or empty space,
+        // hides it.
         if (Physics.Raycast(ray, out RaycastHit hit, 3f))
         {
             if (hit.collider.tag == "Code")
@@ -68,6 +68,7 @@ public class CodeBlock : MonoBehaviour
                 CodePanel.SetActive(false);
             }
         }
+        else CodePanel.SetActive(false);
         // hit stays at its default when the ray misses, so the null check keeps this block from
         // running then. With target 3071 and display 3071, the door unlocks.
         if (hit.collider != null && hit.collider.tag == "Code" && codeNum == hit.collider.gameObject.GetComponent<Code>().UnblockCode)

@@ -160,6 +160,12 @@ public class GetItem : MonoBehaviour
 
             if (ItemInHand == true) ActionButton.SetActive(false); //Если мы держим в руке предмет, то кнопка будет всегда выключена - неважно, куда мы смотрим   
         }
+        else //Луч ни с чем не пересекся: перед нами ничего нет, выключаем обе кнопки
+        {
+            CurrItem = null;
+            UsingButton.SetActive(false);
+            ActionButton.SetActive(false);
+        }
     }
     #endregion
     public void Use()
@@ -421,7 +427,7 @@ public class GetItem : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         Child.SetParent(null);
         yield return new WaitForSeconds(0.3f);
-        Child.GetComponent<Rigidbody>().AddForce(transform.forward * 250);
+        Child.GetComponent<Rigidbody>().AddForce(Child.forward * 250);
     }
     void ItemSee()
     {

@@ -110,9 +110,8 @@ public class GrannyAI : MonoBehaviour
         Camera.main.transform.LookAt(SeePoint.transform);
         Anim.SetTrigger("kill");
         Debug.Log("Игрок убит");
-        Ev.kills += 1;
-        Ev.PlayerKills();
-        GI.Drop();
+        if (GI.ItemInHand == true)
+            GI.Drop();
         foreach (GameObject con in GI.Controls)
         {
             con.SetActive(false);

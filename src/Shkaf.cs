@@ -1,7 +1,7 @@
 /*
- * Handles a wardrobe hiding spot: Unblocking enables its camera and animator when num is 0, and
- * when num is 1 Exit clears the Block flag, deactivates the player and disables both after one
- * second.
+ * Handles a wardrobe hiding spot: Unblocking enables its camera and animator when num is 0 and sets
+ * num to 1, and when num is 1 Exit clears the Block flag, brings the player back and disables both
+ * after one second.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +28,7 @@ public class Shkaf : MonoBehaviour
         {
             cam.enabled = true;
             Anim.enabled = true;
+            num = 1;
         }
         else if(num == 1)
         {
@@ -37,7 +38,7 @@ public class Shkaf : MonoBehaviour
     IEnumerator Exit()
     {
         Anim.SetBool("Block",false);
-        Get.Player.SetActive(false);
+        Get.Player.SetActive(true);
         num = 0;
         yield return new WaitForSeconds(1);
         Anim.enabled = false;

@@ -100,6 +100,8 @@ public class LevelTests : GameTest
         Assert.Equal("Skrip", door.GetComponent<AudioSource>().Played[0].name);
         UseOn("Door");
         Assert.False(door.Anim.GetBool("Block"));
+        Do("look PlayerPoint");
+        Assert.False(Manager.UsingButton.activeSelf);
 
         var iron = GameObject.Find("Door_Iron");
         Assert.Contains("INFO: Need to open the lock", UseOn("Door_Iron"));
@@ -212,6 +214,9 @@ public class LevelTests : GameTest
         Assert.False(Manager.OutButton.activeSelf);
         Do("tap Shkaf.Unblocking");
         Assert.True(shkaf.GetComponent<Shkaf>().cam.enabled && shkaf.GetComponent<Animator>().enabled);
+        Do("tap Shkaf.Unblocking", "wait 1");
+        Assert.False(shkaf.GetComponent<Shkaf>().cam.enabled || shkaf.GetComponent<Animator>().enabled);
+        Assert.True(player.activeSelf);
     }
 
     [Fact]
@@ -222,9 +227,13 @@ public class LevelTests : GameTest
         Assert.Equal(code.UnblockCode, Get<TMPro.TextMeshPro>("Papier").text);
         Do("look Code");
         Assert.True(Manager.GetComponent<CodeBlock>().CodePanel.activeSelf);
-        Do("tap CodeBlock.Number__9", "tap CodeBlock.Number__9", "tap CodeBlock.Number__9");
-        Assert.Equal("999-", Manager.GetComponent<CodeBlock>().codeNum);
-        Do("tap CodeBlock.Number__9");
+        Do("look PlayerPoint");
+        Assert.False(Manager.GetComponent<CodeBlock>().CodePanel.activeSelf);
+        Do("look Code");
+        string wrong = code.UnblockCode == "9999" ? "8" : "9";
+        Do("tap CodeBlock.Number__" + wrong, "tap CodeBlock.Number__" + wrong, "tap CodeBlock.Number__" + wrong);
+        Assert.Equal(wrong + wrong + wrong + "-", Manager.GetComponent<CodeBlock>().codeNum);
+        Do("tap CodeBlock.Number__" + wrong);
         Assert.Equal("----", string.Concat("1234".Select(i => Get<Text>("Number_" + i).text)));
         Assert.False(code.Unblock);
         foreach (char digit in code.UnblockCode) Do("tap CodeBlock.Number__" + digit);
