@@ -11,7 +11,7 @@ public class GrannyScrManager : MonoBehaviour //Данной класс выкл
 
     public GrannyToPlayer AIPlayer;
 
-    private bool posion;
+    private bool poison;
 
     public GetItem Manager;
 
@@ -23,7 +23,7 @@ public class GrannyScrManager : MonoBehaviour //Данной класс выкл
     // Update is called once per frame
     void Update()
     {
-        if (posion == false && Agent.enabled == false && AIPlayer.enabled == false)
+        if (poison == false && Agent.enabled == false && AIPlayer.enabled == false)
         {
             Agent.enabled = true;
             AI.enabled = true;
@@ -35,7 +35,7 @@ public class GrannyScrManager : MonoBehaviour //Данной класс выкл
         Manager.INFO.text = "Granny under the influence of poison";
         Manager.StartCoroutine("INFOtxt");
         Debug.Log("Яд действует");
-        posion = true;
+        poison = true;
         Agent.enabled = false;
         AI.enabled = false;
         AIPlayer.enabled = false;
@@ -43,7 +43,7 @@ public class GrannyScrManager : MonoBehaviour //Данной класс выкл
         Agent.enabled = true;
         AI.enabled = true;
         AIPlayer.enabled = true;
-        posion = false;
+        poison = false;
         Debug.Log("Яд перестал действовать");
     }
 }
