@@ -40,12 +40,12 @@ public class GrannyToPlayer : MonoBehaviour
 
     void Update()
     {
-        Ray DoorUse = new Ray(gameObject.transform.position, gameObject.transform.forward); //Для того, чтобы узнать, есть ли перед нами объект, мы используем RayHit
+        Ray DoorRay = new Ray(gameObject.transform.position, gameObject.transform.forward); //Для того, чтобы узнать, есть ли перед нами объект, мы используем DoorRay
 
-        RaycastHit DorOpen; //RayCast для того, чтобы узнать, с чем именно мы пересекаемся
-        if (Physics.Raycast(DoorUse, out DorOpen, 3f) && DorOpen.collider.name == "Door" && DorOpen.collider.tag == "Use")
+        RaycastHit DoorHit; //RayCast для того, чтобы узнать, с чем именно мы пересекаемся
+        if (Physics.Raycast(DoorRay, out DoorHit, 3f) && DoorHit.collider.name == "Door" && DoorHit.collider.tag == "Use")
         {
-            DorOpen.collider.gameObject.GetComponent<Door_Unblock>().Open();
+            DoorHit.collider.gameObject.GetComponent<Door_Unblock>().Open();
         }
         if (Player == null)
         {
