@@ -55,8 +55,7 @@ public class Lesnik : MonoBehaviour
     void OnTriggerEnter(Collider oth){
         if(oth.tag == "Tree"){
             Invoke("FindDerevo",4f);
-            GameObject Otherr = oth.gameObject;
-            Destroy(Otherr);
+            Destroy(oth.gameObject);
         }
     }
 }
