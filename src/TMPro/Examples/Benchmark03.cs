@@ -42,15 +42,15 @@ namespace TMPro.Examples
                     go.transform.position = new Vector3(0, 0, 0);
 
 
-                    TextMesh textMeshPro = go.AddComponent<TextMesh>();
+                    TextMesh textMesh = go.AddComponent<TextMesh>();
                     // The legacy TextMesh draws its glyphs with the font's material, so the
                     // renderer gets it here; TheFont must be assigned or this line throws.
-                    textMeshPro.GetComponent<Renderer>().sharedMaterial = this.TheFont.material;
-                    textMeshPro.font = TheFont;
-                    textMeshPro.anchor = TextAnchor.MiddleCenter;
-                    textMeshPro.fontSize = 96;
-                    textMeshPro.color = new Color32(255, 255, 0, 255);
-                    textMeshPro.text = "@";
+                    textMesh.GetComponent<Renderer>().sharedMaterial = this.TheFont.material;
+                    textMesh.font = TheFont;
+                    textMesh.anchor = TextAnchor.MiddleCenter;
+                    textMesh.fontSize = 96;
+                    textMesh.color = new Color32(255, 255, 0, 255);
+                    textMesh.text = "@";
                 }
 
 
