@@ -421,7 +421,7 @@ public class GetItem : MonoBehaviour
     {
         if (Camera.main.transform.childCount < 4) yield break;
         Transform Child = Camera.main.transform.GetChild(3);
-        Child.localPosition = new Vector3(0, 0, 0);
+        Child.localPosition = Vector3.zero;
         yield return new WaitForSeconds(0.1f);
         Child.GetComponent<Rigidbody>().isKinematic = false;
         yield return new WaitForSeconds(0.2f);

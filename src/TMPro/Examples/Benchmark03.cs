@@ -28,7 +28,7 @@ namespace TMPro.Examples
                 if (SpawnType == 0)
                 {
                     GameObject go = new GameObject();
-                    go.transform.position = new Vector3(0, 0, 0);
+                    go.transform.position = Vector3.zero;
 
                     TextMeshPro textMeshPro = go.AddComponent<TextMeshPro>();
                     textMeshPro.alignment = TextAlignmentOptions.Center;
@@ -39,7 +39,7 @@ namespace TMPro.Examples
                 else
                 {
                     GameObject go = new GameObject();
-                    go.transform.position = new Vector3(0, 0, 0);
+                    go.transform.position = Vector3.zero;
 
 
                     TextMesh textMesh = go.AddComponent<TextMesh>();
