@@ -17,7 +17,7 @@ public class ImageDrop : MonoBehaviour //Класс для обрабатыва�
 
     void OnTriggerEnter(Collider oth)
     {
-        if (oth.GetComponent<Collider>().tag == "Player")
+        if (oth.tag == "Player")
         {
             GetComponent<Rigidbody>().isKinematic = false; //если мы столкнулись с игроком, включаем возможность падение картины
             StartCoroutine("SoundT");
